@@ -280,6 +280,7 @@ namespace MideVio.Neo.OptimizerController
 				optimizer.AddSuppliers(suppliers);
 				optimizer.AddInterLocationalLink(locationLinks);
 				optimizer.AddPlannedProductionOrders(productionOrders);
+				optimizer.AddDemands(demands);
 
 				result = optimizer.Solve(model);
 
